@@ -116,7 +116,7 @@ public class PlayerControl : MonoBehaviour {
 	}
 
 	void drag(float speed,float drag,int direction){ //drag
-		Vector3 DragVector = new Vector3 (0, 0, 0);
+		Vector3 DragVector = Vector3.zero;
 		if (speed <= 0) {
 			// Squares speed but keeps its sign, so drag always opposes motion: -3 becomes -9, 3
 			// becomes 9.
